@@ -30,12 +30,12 @@ namespace ArkModCopy {
             var serverPath = textBoxServerFolder.Text;
 
             var tmpModIds = new List<string>();
-            // Entries are not trimmed: "1, 2,,3" yields "1", " 2" and "3"; empty and
+            // Entries are trimmed: "1, 2,,3" yields "1", "2" and "3"; empty and
             // whitespace-only pieces are dropped.
             foreach (var modIdString in textBoxModId.Text.Split(',')) {
                 if (string.IsNullOrWhiteSpace(modIdString)) continue;
 
-                tmpModIds.Add(modIdString);
+                tmpModIds.Add(modIdString.Trim());
             }
 
             var modUtils = new ModUtils();

@@ -51,7 +51,7 @@ namespace ArkModCopy {
             WriteCompressed(Path.Combine(firstMod, "Content", "Big.uasset.z"), uasset, 32768);
             File.WriteAllText(Path.Combine(firstMod, "Content", "Big.uasset.z.uncompressed_size"), "100000");
 
-            Copy(steamCmdFolder, serverFolder, "111,222");
+            Copy(steamCmdFolder, serverFolder, "111, 222");
 
             var modsFolder = Path.Combine(serverFolder, "ShooterGame", "Content", "Mods");
             Assert.Equal(uasset, File.ReadAllBytes(Path.Combine(modsFolder, "111", "Content", "Big.uasset")));
